@@ -83,7 +83,7 @@ public class ViewController : MonoBehaviour
 
 		if(!startEngineSound&&speed>5){
 			startEngineSound=true;
-		
+			StartCoroutine(soundDrive());
 		}
     }
 

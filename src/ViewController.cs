@@ -71,7 +71,7 @@ public class ViewController : MonoBehaviour
         // At or below speed 5 the vehicle is shown standing.
         if (speed>startMoveAnimationSpeed)
         {
-            animator.SetFloat(jolting, Mathf.Min((speed-startMoveAnimationSpeed)/maxMoveAnimationSpeed));
+            animator.SetFloat(jolting, Mathf.Min(1,(speed-startMoveAnimationSpeed)/maxMoveAnimationSpeed));
             animator.SetBool(move, true);
             animator.SetBool(stay, false);
         }
@@ -126,7 +126,7 @@ public class ViewController : MonoBehaviour
 			float angleNext= Vector3.Angle(delta,gameObject.transform.right);
 
 			angleNext-=90;
-			float angleRule=Rule.rotation.eulerAngles.z;
+			float angleRule=Rule.localRotation.eulerAngles.z;
 
 			// Euler angles come as 0 to 360, so they are remapped to -180 to 180 before comparing
 			// with the limits.

@@ -29,7 +29,7 @@ public class WheelPosRot : MonoBehaviour {
 		// gaz and turn are the target direction projected on the vehicle's forward and right axes,
 		// scaled to 20 and 15 at most.
 		gaz=Vector3.Dot(steeringCube.forward,transform.forward)*20;
-		turn=Vector3.Dot(-steeringCube.forward,transform.right)*15;
+		turn=Vector3.Dot(steeringCube.forward,transform.right)*15;
 		print("forward"+gaz);
 		print("Right"+turn);
 		
@@ -62,10 +62,10 @@ public class WheelPosRot : MonoBehaviour {
 			wheelGeometryBL.position=wheelHit1.point+wheelColliderBL.transform.up*wheelColliderBL.radius;
 		}
 		
-		// Spins each mesh by rpm/6.28 degrees every frame.
-		wheelGeometryFR.Rotate(wheelColliderFR.rpm/6.28f,0,0);
-		wheelGeometryFL.Rotate(wheelColliderFL.rpm/6.28f,0,0);
-		wheelGeometryBR.Rotate(wheelColliderBR.rpm/6.28f,0,0);
-		wheelGeometryBL.Rotate(wheelColliderBL.rpm/6.28f,0,0);
+		// Spins each mesh by rpm*6 degrees a second.
+		wheelGeometryFR.Rotate(wheelColliderFR.rpm*6*Time.deltaTime,0,0);
+		wheelGeometryFL.Rotate(wheelColliderFL.rpm*6*Time.deltaTime,0,0);
+		wheelGeometryBR.Rotate(wheelColliderBR.rpm*6*Time.deltaTime,0,0);
+		wheelGeometryBL.Rotate(wheelColliderBL.rpm*6*Time.deltaTime,0,0);
 	}
 }

@@ -205,13 +205,13 @@ public class GameTests {
 		car.target = new GameObject("target").transform;
 		car.target.position = g.car.transform.position + new Vector3(10, 0, 10);
 		Player.Frame(0.01f);
-		Assert.Equal(-15 * MathF.Sqrt(0.5f), car.wheelColliderFL.steerAngle, 3);
+		Assert.Equal(15 * MathF.Sqrt(0.5f), car.wheelColliderFL.steerAngle, 3);
 		Assert.Equal(1000 * MathF.Sqrt(0.5f), car.wheelColliderBR.brakeTorque, 1);
 		car.target.position = g.car.transform.position - new Vector3(0, 0, 10);
 		Player.Frame(0.01f);
 		Assert.Equal(0, car.wheelColliderBL.brakeTorque);
 		Assert.Equal("(59.0, 0.5, 1.5)", car.wheelGeometryFL.position.ToString());
-		Assert.Equal(3 * 120 / 6.28f, car.wheelGeometryFL.rotation.eulerAngles.x, 2);
+		Assert.Equal(120 * 6 * 0.07f, car.wheelGeometryFL.rotation.eulerAngles.x, 2);
 	}
 
 	[Fact]

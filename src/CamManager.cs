@@ -4,7 +4,7 @@ using UnityEngine;
 /// C cycles through follow camera, orbit camera and neither.
 /// </summary>
 public class CamManager : MonoBehaviour {
-	private SmoothFollow cameraScript;
+	private SmoothFollow followScript;
 	private MouseOrbit orbitScript;
     public GameObject target;
     public float dist = 10;
@@ -14,7 +14,7 @@ public class CamManager : MonoBehaviour {
     void Start()
     {
 
-        cameraScript = GetComponent<SmoothFollow>();
+        followScript = GetComponent<SmoothFollow>();
 		orbitScript = GetComponent<MouseOrbit>();
     }
     void Update()
@@ -22,10 +22,10 @@ public class CamManager : MonoBehaviour {
 
 		// Target and distance are pushed to both scripts every frame, so changes to dist apply at
 		// once.
-		cameraScript.target = target.transform;
-        cameraScript.distance = dist;
+		followScript.target = target.transform;
+        followScript.distance = dist;
         // Follow height is a third of the distance, e.g. 10 gives 3.33.
-        cameraScript.height = dist / 3;
+        followScript.height = dist / 3;
 
 		orbitScript.target = target.transform;
 		orbitScript.distance = dist;
@@ -44,15 +44,15 @@ public class CamManager : MonoBehaviour {
         {
             case 0:
                 orbitScript.enabled = false;
-                cameraScript.enabled = true;
+                followScript.enabled = true;
                 break;
             case 1:
                 orbitScript.enabled = true;
-                cameraScript.enabled = false;
+                followScript.enabled = false;
                 break;
             case 2:
                 orbitScript.enabled = false;
-                cameraScript.enabled = false;
+                followScript.enabled = false;
                 break;
         }
 

@@ -8,19 +8,19 @@ public class DriftTrigger : Trigger {
 
 	public bool endDrift;
 	public float value;
-	ViewController animatioC;
+	ViewController view;
 	private bool once=true;
 	protected override void MakeAction (Collider other)
 	{
 		if(once){
-			animatioC=other.GetComponent<ViewController>();
-			if(animatioC!=null){
+			view=other.GetComponent<ViewController>();
+			if(view!=null){
 
 			if(endDrift==false)
 			{
-				animatioC.Drift(value);
+				view.Drift(value);
 			}else{
-				animatioC.exitDrift();
+				view.exitDrift();
 				}
 				once=false;
 			}

@@ -6,14 +6,14 @@ using UnityEngine;
 public class JumpTrigger : Trigger {
 	public bool once=true;
 	public bool endJump;
-	ViewController animatioC;
+	ViewController view;
 	protected override void MakeAction (Collider other)
 	{
 		if(once){
-			animatioC=other.GetComponent<ViewController>();
-			if(animatioC!=null)
+			view=other.GetComponent<ViewController>();
+			if(view!=null)
 			{
-				animatioC.makeJump(endJump);
+				view.makeJump(endJump);
 				once=false;
 			}
 		}

@@ -7,10 +7,10 @@ public class SoundStopTrigger : Trigger {
 
 	protected override void MakeAction (Collider other)
 	{
-		ViewController animatioC=other.GetComponent<ViewController>();
-		if(animatioC!=null){
-		animatioC.endSound();
-		animatioC.MusicSlowlyVolumeDown();
+		ViewController view=other.GetComponent<ViewController>();
+		if(view!=null){
+		view.endSound();
+		view.MusicSlowlyVolumeDown();
 		}
 	}
 

@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Вид управленияинимацией и дивиженим объекта
+/// Вид управления анимацией и движением объекта
 /// </summary>
 public class ViewController : MonoBehaviour
 {
@@ -39,7 +39,7 @@ public class ViewController : MonoBehaviour
 	float ruleAngle=40;
 	float wheelAngle=25;
 	Vector3 ruleAngleStart;
-	float nextLoakPointDistance=2;
+	float nextLookPointDistance=2;
 	//музыка играет пока живём:)
 	public AudioSource mainMusic;
 	public AudioSource soundEndObject;
@@ -102,13 +102,13 @@ public class ViewController : MonoBehaviour
 		
 		// Looks up the layer and spline that megaLoftFolow is walking along.
 		MegaLoftLayerSimple layer=(MegaLoftLayerSimple)megaLoftFolow.surfaceLoft.Layers[megaLoftFolow.surfaceLayer];
-		float roof=megaLoftFolow.distance+nextLoakPointDistance;
+		float lookDistance=megaLoftFolow.distance+nextLookPointDistance;
 		float len = layer.layerPath.splines[layer.curve].length;
 		// Fraction along the spline of a point 2 units ahead, e.g. distance 48 on a length 100
 		// spline gives 0.5.
-		float alpha=roof/len;
+		float alpha=lookDistance/len;
 		// Near the end of the spline there is no look-ahead point, and steering is left as it is.
-		if(len>megaLoftFolow.distance+nextLoakPointDistance){
+		if(len>megaLoftFolow.distance+nextLookPointDistance){
 
 			Vector3 posalpha=layer.GetPosAndFrame(megaLoftFolow.surfaceLoft,megaLoftFolow.crossalpha,alpha,megaLoftFolow.tangent,out posOnCurve,out tangent,out up,out scale);
 			nextPoint=layer.transform.TransformPoint(posalpha);
@@ -201,11 +201,11 @@ public class ViewController : MonoBehaviour
 		yield return new WaitForSeconds(0.42f);
 		Drift(drift);
 	}
-	public void WhelsLeft(bool on){
+	public void WheelsLeft(bool on){
 		
 		animator.SetBool("WheelsLeft",on);
 	}
-	public void WhelsRight(bool on){
+	public void WheelsRight(bool on){
 
 		animator.SetBool("WheelsRight",on);
 	}
@@ -238,15 +238,15 @@ public class ViewController : MonoBehaviour
 			// entries.
 			int index=UnityEngine.Random.Range(0,3);
 		
-			float _sp=0;
+			float speed=0;
 	
 			if(loft){
-				_sp=megaLoftFolow.speed;
+				speed=megaLoftFolow.speed;
 			}else{
-				_sp=megaPathFolow.speed;
+				speed=megaPathFolow.speed;
 			}
 			// Pitch rises with speed plus up to 0.3 of random, e.g. speed 30 gives 1.0 to 1.3.
-			audioSources[index].pitch=(0.7f+_sp/100+UnityEngine.Random.value*0.3f);
+			audioSources[index].pitch=(0.7f+speed/100+UnityEngine.Random.value*0.3f);
 			audioSources[index].time=0;
 			audioSources[index].Play();
 			// The next clip is due 0.5 s before this one ends, so clips overlap.

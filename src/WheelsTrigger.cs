@@ -6,18 +6,18 @@ using UnityEngine;
 public class WheelsTrigger : Trigger {
 	public bool right;
 	public bool endWheels;
-		ViewController animatioC;
+		ViewController view;
 		private bool once=true;
 	protected override void MakeAction (Collider other)
 	{
 		if(once){
-			animatioC=other.GetComponent<ViewController>();
-			if(animatioC!=null){
+			view=other.GetComponent<ViewController>();
+			if(view!=null){
 			if(right==false)
 			{
-				animatioC.WhelsLeft(!endWheels);
+				view.WheelsLeft(!endWheels);
 			}else{
-				animatioC.WhelsRight(!endWheels);
+				view.WheelsRight(!endWheels);
 				}
 				once=false;
 			}

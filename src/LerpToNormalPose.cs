@@ -21,7 +21,7 @@ public class LerpToNormalPose : MonoBehaviour {
 			// The factor 2*(lerpTime-time) goes 0 to 1 over half a second when lerpTime is 0.5,
 			// e.g. time 0.25 gives 0.5.
 			transform.localPosition=Vector3.Lerp(positionLast,Vector3.zero,2*(lerpTime-time));
-			transform.localRotation=Quaternion.Lerp(rotationLast,Quaternion.Euler(0,0,0),2*(lerpTime-time));
+			transform.localRotation=Quaternion.Lerp(rotationLast,Quaternion.identity,2*(lerpTime-time));
 			time-=Time.deltaTime;
 			// The Animator is re-enabled only once time drops below zero.
 			if(time<0){

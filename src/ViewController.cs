@@ -58,7 +58,7 @@ public class ViewController : MonoBehaviour
         if(!noBornOut)StartCoroutine(bornOut());
 		
 		// The handlebar's starting x and y angles are kept so steering only changes its z angle.
-		ruleAngleStart=Rule.transform.localRotation.eulerAngles;
+		ruleAngleStart=Rule.localRotation.eulerAngles;
     }
 
     private void ifChangeSpeed(float speed)
@@ -81,7 +81,7 @@ public class ViewController : MonoBehaviour
             animator.SetBool(move, false);
         }
 
-		if(!startEngineSound&&speed>5){
+		if(!startEngineSound&&speed>startMoveAnimationSpeed){
 			startEngineSound=true;
 			StartCoroutine(soundDrive());
 		}
